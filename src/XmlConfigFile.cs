@@ -67,9 +67,7 @@ namespace XmlConfig
 
 			XmlWriter xw = XmlWriter.Create(path, settings);				 
 			xw.WriteStartDocument();
-			// The root written here is always "settings", whatever RootElement holds, so lookups
-			// in a new file only match while RootElement stays "settings".
-			xw.WriteStartElement("settings");
+			xw.WriteStartElement(this.rootElement);
 			xw.WriteFullEndElement();
 			xw.WriteEndDocument();
 			xw.Close();

@@ -88,5 +88,22 @@ namespace XmlConfig.Tests
 			Assert.Equal("blue", reopened.Get("color"));
 			Assert.Equal("10", reopened.Get("size"));
 		}
+
+		[Fact]
+		public void NewFileUsesCustomRootElement()
+		{
+			string path = Path.Combine(this.folder, "app.xml");
+			XmlConfigFile file = new XmlConfigFile(path);
+			file.RootElement = "config";
+			file.Load(path);
+
+			new Settings(file).Set("host", "localhost");
+
+			XmlConfigFile reread = new XmlConfigFile(path);
+			reread.RootElement = "config";
+			reread.Load(path);
+			Assert.Equal("localhost", reread.LoadElement("host"));
+			Assert.Equal("config", Root(path).Name);
+		}
 	}
 }
