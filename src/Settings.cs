@@ -14,9 +14,8 @@ namespace XmlConfig
 		/// Loads the file at once, creating it when missing.
 		/// </summary>
 		public Settings(string fileName) {
-			XmlConfigFile xmlFile = new XmlConfigFile(fileName);
-			xmlFile.Load(fileName);
-			this.xmlFile = xmlFile;
+			this.xmlFile = new XmlConfigFile(fileName);
+			this.xmlFile.Load(fileName);
 		}
 
 		/// <summary>
